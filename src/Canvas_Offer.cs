@@ -30,8 +30,8 @@ public class Canvas_Offer : MonoBehaviour
     
     public virtual void Buy()
     {
-        Controller.player_object_02 = 1;
-        PlayerPrefs.SetInt("player_object_02", Controller.player_object_02);
+        Shop.player_object_02 = 1;
+        PlayerPrefs.SetInt("player_object_02", Shop.player_object_02);
     }
     
     public virtual void Close()

@@ -34,8 +34,8 @@ public class Vehicle_Object : MonoBehaviour
         // The int Random.Range excludes 5, so the result is 1 to 4.
         position = Random.Range(1, 5);
 
-        if (position == 1) transform.localPosition = new Vector3(position_03, transform.localPosition.y, transform.localPosition.z);
-        if (position == 2) transform.localPosition = new Vector3(position_04, transform.localPosition.y, transform.localPosition.z);
+        if (position == 1) transform.localPosition = new Vector3(position_01, transform.localPosition.y, transform.localPosition.z);
+        if (position == 2) transform.localPosition = new Vector3(position_02, transform.localPosition.y, transform.localPosition.z);
 
         if (position == 3) transform.localPosition = new Vector3(position_03, transform.localPosition.y, transform.localPosition.z);
         if (position == 4) transform.localPosition = new Vector3(position_04, transform.localPosition.y, transform.localPosition.z);

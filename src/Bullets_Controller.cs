@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Bullets_Controller : MonoBehaviour
+{
+    [System.NonSerialized]
+    public static int bullets;
+}

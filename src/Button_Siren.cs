@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Button_Siren : MonoBehaviour
+{
+    [System.NonSerialized]
+    public static int siren;
+}
