@@ -122,8 +122,7 @@ namespace UnityEngine
             time = frame * (double)Time.deltaTime;
             down = pressed;
             pressed = new HashSet<KeyCode>();
-            var scripts = scene.Where(o => o.activeInHierarchy)
-                .SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            var scripts = scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (var script in scripts)
                 if (script.enabled && script.gameObject.activeInHierarchy && started.Add(script))
                     Call(script, "Start");
@@ -131,7 +130,7 @@ namespace UnityEngine
                 if (script.enabled && script.gameObject.activeInHierarchy && started.Contains(script))
                     Call(script, "Update");
             foreach (var routine in routines.ToList())
-                if (routine.frame < frame && time + 1e-5 >= routine.due && routines.Contains(routine))
+                if (routine.frame < frame && time + 1e-5 >= routine.due)
                     Step(routine);
             foreach (var gameObject in destroyed)
                 Remove(gameObject);
@@ -140,16 +139,15 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a parameterless method whatever its access; one that returns IEnumerator runs as a coroutine.</summary>
-        internal static bool Call(Component component, string method)
+        internal static void Call(Component component, string method)
         {
             var info = component.GetType().GetMethod(method,
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
             if (info == null)
-                return false;
+                return;
             var result = info.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
             if (result is IEnumerator body && component is MonoBehaviour owner)
                 StartCoroutine(owner, body);
-            return true;
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
