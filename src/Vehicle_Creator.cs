@@ -50,7 +50,7 @@ public class Vehicle_Creator : MonoBehaviour
                 clone_01.transform.position = transform.position;
                  
                 // Random.Range(1, 10) gives 1 to 9, so about 5 in 9 spawns get this rotation.
-                if (Random.Range(1, 10) <= 5) clone_01.transform.rotation = new Quaternion (clone_01.transform.rotation.x, 180, clone_01.transform.rotation.z, clone_01.transform.rotation.w);
+                if (Random.Range(1, 10) <= 5) clone_01.transform.Rotate(new Vector3(0, 180, 0));
             }
         }       
     }
