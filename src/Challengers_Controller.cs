@@ -133,14 +133,12 @@ public class Challengers_Controller : MonoBehaviour
 
     public virtual void Update()
     {
-        bool w = true;
-
         // The label is rewritten every frame, so outside changes to challengers show at once.
         GetComponent<Text>().text = challengers.ToString("f0");
 
         // Setting can_play to false before starting the coroutine makes this fire only once. While
         // shade is true, the round never ends here.
-        if (shade == false && challengers == 0 && Controller.can_play == w)
+        if (shade == false && challengers == 0 && Controller.can_play)
         {
             Controller.can_play = false;
             StartCoroutine(Finished());

@@ -18,9 +18,8 @@ public class ScoreTable_Total : MonoBehaviour
     
     public virtual void Start()
     {
-        var x = true;
         total = 0;
-        if (win == x)
+        if (win)
         {
             total = (int)(Timer_Controller.time * 1000);
             Controller.level++;

@@ -125,7 +125,6 @@ public class Shop : MonoBehaviour
     
     public virtual void Update()
     {
-        var x = true;
         if (player_object == 1 && player_object_01 == 1)
             locked = false;
         if (player_object == 1 && player_object_01 == 0)
@@ -158,11 +157,11 @@ public class Shop : MonoBehaviour
             price.GetComponent<Text>().text = player_object_05_price.ToString("f0");
         if (!locked)
             button_next.SetActive(true);
-        if (locked == x)
+        if (locked)
             button_next.SetActive(false);
         if (!locked)
             button_buy.SetActive(false);
-        if (locked == x)
+        if (locked)
             button_buy.SetActive(true);
     }
 }

@@ -19,11 +19,9 @@ public class Siren : MonoBehaviour
 
     public virtual System.Collections.IEnumerator Check_Siren()
     {
-        bool x = true;
-
         while (true)
         {
-            if(Button_Siren.siren == 1 && Controller.can_play == x)
+            if(Button_Siren.siren == 1 && Controller.can_play)
             {
                 GetComponent<Renderer>().enabled = true;
             }

@@ -24,7 +24,6 @@ public class Vehicle_Creator : MonoBehaviour
 
     public virtual System.Collections.IEnumerator Start()
     {
-        bool go = true;
         created = false;
 
         // This waits 0.1s so that can_play and challenger_active are read after the Start of every
@@ -33,9 +32,9 @@ public class Vehicle_Creator : MonoBehaviour
 
         created = false;
        
-        if (created == false && Controller.can_play == go)
+        if (created == false && Controller.can_play)
         {
-            if (challenger == go && Challengers_Controller.challenger_active == false)
+            if (challenger && Challengers_Controller.challenger_active == false)
             {
                 created = true;
                 Create_Challenger();

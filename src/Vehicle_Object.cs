@@ -59,10 +59,8 @@ public class Vehicle_Object : MonoBehaviour
     /// </summary>
     public virtual void Update()
 	{
-        int w = 0;
-		transform.localRotation = new Quaternion( transform.localRotation.x, w, transform.localRotation.z, transform.localRotation.w);
-		w = 0;
-		transform.localRotation = new Quaternion( transform.localRotation.x, transform.localRotation.y, w, transform.localRotation.w);
+		transform.localRotation = new Quaternion( transform.localRotation.x, 0, transform.localRotation.z, transform.localRotation.w);
+		transform.localRotation = new Quaternion( transform.localRotation.x, transform.localRotation.y, 0, transform.localRotation.w);
 
 	}
 }

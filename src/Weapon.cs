@@ -32,13 +32,11 @@ public class Weapon : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator Shoot()
     {
-        bool value = true;
-
         // The time between shots is 0.02s plus the mode's own wait plus the shared 0.1s. That
         // gives 0.32s for mode 1, 0.22s for mode 2 and 0.12s for mode 3.
         while (true)
         {
-            if(shooting == value)
+            if(shooting)
             {
                 // The modes are separate ifs rather than else-ifs, and weapon is static. If it
                 // changes during one of the waits, a second block can run in the same pass.

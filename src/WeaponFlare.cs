@@ -19,11 +19,9 @@ public class WeaponFlare : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator Weapon_Flare()
     {
-        bool value = true;
-
         while (true)
         {
-            if (Weapon.shooting == value)
+            if (Weapon.shooting)
             {
                 if (visible == true)
                 {
