@@ -13,7 +13,7 @@ public class Bullet : MonoBehaviour
     /// The bullet lives 1.6s in total (0.2s plus 1.4s). At 300 units per second, it covers about
     /// 480 units.
     /// </summary>
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
         transform.name = "bullet";
 

@@ -145,7 +145,7 @@ public class Challengers_Controller : MonoBehaviour
         }
     }
 
-    public virtual System.Collections.IEnumerator Finished()
+    public virtual IEnumerator Finished()
     {
         // The score table appears 1s after the count reaches 0.
         yield return new WaitForSeconds(1f);

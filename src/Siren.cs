@@ -17,7 +17,7 @@ public class Siren : MonoBehaviour
         StartCoroutine(Check_Siren());
     }
 
-    public virtual System.Collections.IEnumerator Check_Siren()
+    public virtual IEnumerator Check_Siren()
     {
         while (true)
         {

@@ -22,7 +22,7 @@ public class Vehicle_Creator : MonoBehaviour
         challenger_qty = 1;
     }
 
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
         created = false;
 

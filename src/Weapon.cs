@@ -30,7 +30,7 @@ public class Weapon : MonoBehaviour
     /// Each shot costs one bullet. When the count is 0, a pass refills it to 30 instead of firing,
     /// so one cycle goes by without a shot.
     /// </summary>
-    public virtual System.Collections.IEnumerator Shoot()
+    public virtual IEnumerator Shoot()
     {
         // The time between shots is 0.02s plus the mode's own wait plus the shared 0.1s. That
         // gives 0.32s for mode 1, 0.22s for mode 2 and 0.12s for mode 3.

@@ -17,7 +17,7 @@ public class WeaponFlare : MonoBehaviour
     /// While shooting, the renderer toggles on every 0.03s tick, so the flash is on every other
     /// tick, a 0.06s cycle.
     /// </summary>
-    public virtual System.Collections.IEnumerator Weapon_Flare()
+    public virtual IEnumerator Weapon_Flare()
     {
         while (true)
         {
