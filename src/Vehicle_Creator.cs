@@ -45,7 +45,7 @@ public class Vehicle_Creator : MonoBehaviour
                 created = true;
                 // The int Random.Range excludes its max, so object_qty must be between 1 and the
                 // length of @object. With 1, index 0 is always used.
-                GameObject clone_01 = Vehicle_Creator.Instantiate(@object[Random.Range(0, object_qty)]);
+                GameObject clone_01 = Instantiate(@object[Random.Range(0, object_qty)]);
                 clone_01.transform.position = transform.position;
                  
                 // Random.Range(1, 10) gives 1 to 9, so about 5 in 9 spawns get this rotation.
@@ -58,7 +58,7 @@ public class Vehicle_Creator : MonoBehaviour
     {
         // Like object_qty, challenger_qty must be at least 1 and no more than the length of
         // challenger_obj.
-        GameObject clone_02 = Vehicle_Creator.Instantiate(challenger_obj[Random.Range(0, challenger_qty)]);
+        GameObject clone_02 = Instantiate(challenger_obj[Random.Range(0, challenger_qty)]);
         clone_02.transform.position = transform.position;
     }
 }

@@ -47,7 +47,7 @@ public class Vehicle_Object : MonoBehaviour
 	/// </summary>
 	public virtual void Crash()
 	{
-		GameObject explosion = Vehicle_Object.Instantiate(effect_explosion);
+		GameObject explosion = Instantiate(effect_explosion);
 		explosion.transform.position = transform.position;
 		explosion.transform.parent = transform;
         transform.parent.SendMessage("Crash", SendMessageOptions.DontRequireReceiver);

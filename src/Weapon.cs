@@ -48,7 +48,7 @@ public class Weapon : MonoBehaviour
 
                         Bullets_Controller.bullets -= 1;
 
-                        GameObject clone = Weapon.Instantiate(bullet);
+                        GameObject clone = Instantiate(bullet);
                         clone.transform.position = transform.position;
                         clone.transform.rotation = transform.rotation;
 
@@ -70,7 +70,7 @@ public class Weapon : MonoBehaviour
 
                         Bullets_Controller.bullets -= 1;
 
-                        GameObject clone = Weapon.Instantiate(bullet);
+                        GameObject clone = Instantiate(bullet);
                         clone.transform.position = transform.position;
                         clone.transform.rotation = transform.rotation;                      
 
@@ -92,7 +92,7 @@ public class Weapon : MonoBehaviour
 
                         Bullets_Controller.bullets -= 1;
 
-                        GameObject clone = Weapon.Instantiate(bullet);
+                        GameObject clone = Instantiate(bullet);
                         clone.transform.position = transform.position;
                         clone.transform.rotation = transform.rotation;                       
 
