@@ -10,10 +10,6 @@ public class Challengers_Controller : MonoBehaviour
     public bool shade;
     public GameObject scoretable_next;
 
-    static Challengers_Controller()
-    {
-    }
-
     public virtual void Start()
     {
         // While this is true, creators flagged as challenger spawn ordinary vehicles instead of a

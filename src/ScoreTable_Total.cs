@@ -12,10 +12,6 @@ public class ScoreTable_Total : MonoBehaviour
     {
     }
     
-    static ScoreTable_Total()
-    {
-    }
-    
     public virtual void Start()
     {
         total = 0;

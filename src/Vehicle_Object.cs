@@ -21,10 +21,6 @@ public class Vehicle_Object : MonoBehaviour
         position = 1;
     }
 
-    static Vehicle_Object()
-    {
-    }
-
     public virtual void Start()
     {
         crashed = false;
