@@ -8,10 +8,6 @@ public class Canvas_Rate : MonoBehaviour
     [System.NonSerialized]
     public static int stars = 4;
     
-    public Canvas_Rate()
-    {
-    }
-    
     public virtual void Start()
     {
         GameObject.Find("HeyZap").SendMessage("Banner_Show", SendMessageOptions.DontRequireReceiver);

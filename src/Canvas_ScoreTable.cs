@@ -6,10 +6,6 @@ public class Canvas_ScoreTable : MonoBehaviour
     public GameObject loading_mainmenu;
     public GameObject next;
     
-    public Canvas_ScoreTable()
-    {
-    }
-    
     public virtual void Start()
     {
         GameObject.Find("HeyZap").SendMessage("Banner_Show", SendMessageOptions.DontRequireReceiver);

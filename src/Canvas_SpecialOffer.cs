@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Canvas_SpecialOffer : MonoBehaviour
 {
-    public Canvas_SpecialOffer()
-    {
-    }
-    
     public virtual void Start()
     {
         Canvas_Main_Menu.canvas_layer = 1;

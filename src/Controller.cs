@@ -12,10 +12,6 @@ public class Controller : MonoBehaviour
     [System.NonSerialized]
     public static bool paused;
     
-    public Controller()
-    {
-    }
-    
     public virtual void Start()
     {
         level = PlayerPrefs.GetInt("level");

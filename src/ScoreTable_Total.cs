@@ -8,10 +8,6 @@ public class ScoreTable_Total : MonoBehaviour
     public static int total;
     public bool win;
     
-    public ScoreTable_Total()
-    {
-    }
-    
     public virtual void Start()
     {
         total = 0;

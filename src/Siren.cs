@@ -6,9 +6,6 @@ using System.Collections;
 /// </summary>
 public class Siren : MonoBehaviour
 {
-    public Siren() {
-    }
-
     public virtual void Start()
     {
         // PlayerPrefs.GetInt returns 0 for a missing key, so the siren starts off until a value of

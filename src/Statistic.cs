@@ -6,10 +6,6 @@ public class Statistic : MonoBehaviour
     public GameObject speed;
     public GameObject power;
     
-    public Statistic()
-    {
-    }
-    
     public virtual void Update()
     {
         if (Shop.player_object == 1)

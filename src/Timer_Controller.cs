@@ -6,10 +6,6 @@ public class Timer_Controller : MonoBehaviour
     [System.NonSerialized]
     public static float time;
     
-    public Timer_Controller()
-    {
-    }
-    
     public virtual void Start()
     {
         time = 0;

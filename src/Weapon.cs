@@ -10,9 +10,6 @@ public class Weapon : MonoBehaviour
     public static bool shooting;
     public static int weapon = 1;
 
-    public Weapon() {
-    }
-
     /// <summary>
     /// This overrides the static initial value of 1, so firing always starts in mode 3.
     /// </summary>

@@ -5,9 +5,6 @@ public class WeaponFlare : MonoBehaviour
 {
     public bool visible;
 
-    public WeaponFlare() {
-    }
-
     public virtual void Start()
     {
         StartCoroutine(Weapon_Flare());

@@ -12,10 +12,6 @@ public class cg : MonoBehaviour
     public GameObject player_05;
     public GameObject canvas_buttons;
     
-    public cg()
-    {
-    }
-    
     public virtual void Start()
     {
         Player_Object_Update();
